@@ -484,13 +484,12 @@ namespace TLC59xx.Core
         }
 
         /// <summary>
-        /// Also command 0x15 with Data2 0, which is the same message as setting the value to zero.
-        /// The read command for dot correction is 0x8A.
+        /// Read command 0x8A, as for the dot correction that shares 0x15's Data1 layout.
         /// </summary>
         public static TLC59xxCommandStruct RequestLEDIntensitiesForRedRow(byte LEDNumber, int ColorCode)
         {
             _TLC59xxCommandStruct = new TLC59xxCommandStruct();
-            _TLC59xxCommandStruct.Command = 0x15;
+            _TLC59xxCommandStruct.Command = 0x8A;
             _TLC59xxCommandStruct.Data1 = (ushort)(ColorCode | (LEDNumber << 2));
             _TLC59xxCommandStruct.Data2 = 0;
             return _TLC59xxCommandStruct;

@@ -338,8 +338,8 @@ namespace TLC59xx.Core
       else
         redErrorFlag = false;
 
-      // The argument order is blue, green, red error flags, then blue, green, red warnings.
-      result = new TemparatureErrorFlags(blueErrorFlag, greenErrorFlag, redErrorFlag, blueThermalWarning, greenThermalWarning, redThermalWarning);
+      // The argument order is red, green, blue warnings, then red, green, blue error flags.
+      result = new TemparatureErrorFlags(redThermalWarning, greenThermalWarning, blueThermalWarning, redErrorFlag, greenErrorFlag, blueErrorFlag);
       return result;
     }
 

@@ -96,7 +96,7 @@ namespace TLC59xx.Core
         try
         {
           // Exits early once 6 bytes are waiting.
-          for (; i < 15 || _SerialPort.BytesToRead < 6; i++)
+          for (; i < 15 && _SerialPort.BytesToRead < 6; i++)
           {
             Thread.Sleep(_treadSleepTime);
             if (this._SerialPort.BytesToRead >= 6)//TLC5941 sends data of length 6
