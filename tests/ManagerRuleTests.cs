@@ -29,30 +29,24 @@ namespace TLC59xx.Tests
             Assert.Equal(new ushort[] { 2, 5, 8 }, _driver.Sent.Select(m => m.Data1));
         }
 
-        [Fact]
-        public void ChangeLEDColorScalesOnlyForTLC5944AndTLC5946()
+        /// <summary>
+        /// Firmware 1 build 9 answers 1 for a TLC5943; other firmware answers the part's suffix.
+        /// </summary>
+        [Theory]
+        [InlineData(new ushort[] { 1, 1, 9 }, TLCBoard.TLC5943, new ushort[] { 1, 3, 2 })]
+        [InlineData(new ushort[] { 46, 2, 3 }, TLCBoard.TLC5946, new ushort[] { 16, 48, 32 })]
+        public void GetBoardNameSetsTheColourScalingOfTLC5944AndTLC5946(ushort[] replies, TLCBoard board, ushort[] levelsSent)
         {
-            _manager.ChangeLEDColor(0, 0, 1, 2, 3);
-            Assert.Equal(new ushort[] { 1, 3, 2 }, _driver.Sent.Select(m => m.Data2));
-
-            // Firmware 1 build 9 answers 1 for a TLC5943, which is not scaled.
-            foreach (ushort reply in new ushort[] { 1, 1, 9 })
+            foreach (ushort reply in replies)
             {
                 _driver.Replies.Enqueue(reply);
             }
-            Assert.Equal(TLCBoard.TLC5943, _manager.GetBoardName());
+            Assert.Equal(board, _manager.GetBoardName());
             _driver.Sent.Clear();
-            _manager.ChangeLEDColor(0, 0, 1, 2, 3);
-            Assert.Equal(new ushort[] { 1, 3, 2 }, _driver.Sent.Select(m => m.Data2));
 
-            foreach (ushort reply in new ushort[] { 46, 2, 3 })
-            {
-                _driver.Replies.Enqueue(reply);
-            }
-            Assert.Equal(TLCBoard.TLC5946, _manager.GetBoardName());
-            _driver.Sent.Clear();
             _manager.ChangeLEDColor(0, 0, 1, 2, 3);
-            Assert.Equal(new ushort[] { 16, 48, 32 }, _driver.Sent.Select(m => m.Data2));
+
+            Assert.Equal(levelsSent, _driver.Sent.Select(m => m.Data2));
         }
 
         [Fact]
