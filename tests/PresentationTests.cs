@@ -77,7 +77,8 @@ namespace TLC59xx.Tests
 
             Click(wizard, "ExternalFWUpdate");
 
-            Assert.Contains("COM5No Firmware", shown);
+            Assert.Contains("port COM5.", shown);
+            Assert.DoesNotContain("No Firmware", shown);
             Assert.True(wizard.IsDisposed);
         }
 

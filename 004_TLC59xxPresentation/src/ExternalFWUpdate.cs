@@ -17,7 +17,7 @@ namespace TLC59xx.Presentation
         }
 
         /// <summary>
-        /// The COM port of the board, named in the message.
+        /// The COM port of the board, named in the message without "No Firmware".
         /// </summary>
         public string ComPortName
         {
@@ -25,7 +25,7 @@ namespace TLC59xx.Presentation
             set
             {
                 _comPortName = value;
-                MessageText.Text = "Update the firmware with the external flash programmer on port " + value + ".";
+                MessageText.Text = "Update the firmware with the external flash programmer on port " + value?.Replace("No Firmware", "") + ".";
             }
         }
         string _comPortName;
