@@ -86,7 +86,7 @@ namespace TLC59xx.Tests
         }
 
         [Fact]
-        public async Task ReadFromABoardThatStoppedAnsweringReturnsFalseWithZero()
+        public async Task ReadFromABoardThatStoppedAnsweringOrAnsweredAnotherRequestReturnsFalseWithZero()
         {
             Connect();
             _board.Signal("STOP");
@@ -101,12 +101,59 @@ namespace TLC59xx.Tests
             Assert.Same(read, await Task.WhenAny(read, Task.Delay(2000)));
             Assert.False(await read);
             Assert.Equal(0, value);
+
+            // The late reply to that request is all that waits when the firmware version is read.
+            _board.Signal("CONT");
+            await Task.Delay(500);
+            value = 5;
+            read = Task.Run(() => _manager.Device.ReadData(ref value, TLC59xxCommand.RequestFirmwareVersion()));
+
+            Assert.Same(read, await Task.WhenAny(read, Task.Delay(2000)));
+            Assert.False(await read);
+            Assert.Equal(0, value);
+        }
+
+        [Fact]
+        public void ASecondUserOfTheDriverLogsItsCommandsBesideTheFirstOnes()
+        {
+            long start = File.Exists("temp.txt") ? new FileInfo("temp.txt").Length : 0;
+            Connect();
+            _manager.SetNumberOfFrames(5);
+            _manager.CloseConnection();
+
+            // A second AppDomain opens temp.txt again while this one holds it, as a second process does.
+            AppDomain second = AppDomain.CreateDomain("second user", null, AppDomain.CurrentDomain.SetupInformation);
+            second.DoCallBack(SetSixFrames);
+            AppDomain.Unload(second);
+            Assert.Equal("COM5", _manager.InitializeConnection(""));
+            _manager.SetNumberOfFrames(7);
+
+            string log = File.ReadAllText("temp.txt").Substring((int)start);
+            Assert.Equal(new[] { "Command: Command=7 Data1=5 Data2=0", "Command: Command=7 Data1=6 Data2=0", "Command: Command=7 Data1=7 Data2=0" },
+                         log.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        static void SetSixFrames()
+        {
+            var manager = new TLC59xxManager(new TLC59xxSerialPortDriver());
+            manager.InitializeConnection("");
+            manager.SetNumberOfFrames(6);
+            manager.CloseConnection();
         }
 
         [Fact]
         public void WithoutAnAnnouncedDeviceThePortIsNotFound()
         {
-            Assert.Equal("Port Not Found", _manager.InitializeConnection(""));
+            // The one Plug and Play entity there has no caption.
+            File.WriteAllText("Win32_PnPentity.wmi", "\n");
+            try
+            {
+                Assert.Equal("Port Not Found", _manager.InitializeConnection(""));
+            }
+            finally
+            {
+                File.Delete("Win32_PnPentity.wmi");
+            }
             Assert.Equal("Port Not Found. Device emulation mode", _manager.GetDriverStatus());
             Assert.False(_manager.Device.ExecuteCommand(TLC59xxCommand.StepFrame()));
         }

@@ -18,6 +18,7 @@ namespace TLC59xx.Tests
             Assert.Equal(Message(0x0B, 0, 0), TLC59xxCommand.SetDirection(true));
             Assert.Equal(Message(0x0C, 1, 0), TLC59xxCommand.RunPause(false));
             Assert.Equal(Message(0x14, 1, 0), TLC59xxCommand.AntiGhosting(false)[0]);
+            Assert.Equal(Message(0x14, 0, 0), TLC59xxCommand.SetAntiGhostingMode(true));
             Assert.Equal(Message(0x12, 1, 0), TLC59xxCommand.SetAutoRepeatMode(true));
             Assert.Equal(Message(0x86, 7, 0), TLC59xxCommand.RequestLEDStatus(2, 1));
             Assert.Equal(Message(0x15, 22, 9), TLC59xxCommand.SetDotErrorCorrection(9, 5, ColorCode.Blue));

@@ -175,5 +175,34 @@ namespace TLC59xx.Tests
             typeof(TextBox).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_frame.txtRepeat, new object[] { letter });
             Assert.True(letter.Handled);
         }
+
+        [Fact]
+        public void RepeatAboveTheMaximumShowsAMessageAndRestoresTheLastValue()
+        {
+            _frame.MinRepeatValue = 0;
+            _frame.MaxRepeatValue = 100;
+            _frame.Repeat = 15;
+            Raise(_frame.txtRepeat, "OnKeyDown", new KeyEventArgs(Keys.D0));
+            _frame.txtRepeat.Text = "150";
+            string caption = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != _form && f.Visible);
+                if (message != null)
+                {
+                    timer.Stop();
+                    caption = message.Text;
+                    message.Close();
+                }
+            };
+            timer.Start();
+
+            Raise(_frame.txtRepeat, "OnKeyUp", new KeyEventArgs(Keys.D0));
+
+            timer.Dispose();
+            Assert.Equal("Led Panel", caption);
+            Assert.Equal("15", _frame.txtRepeat.Text);
+        }
     }
 }

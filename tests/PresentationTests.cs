@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using TLC59xx.Presentation;
 using Xunit;
@@ -22,16 +21,6 @@ namespace TLC59xx.Tests
             Application.DoEvents();
         }
 
-        static string WaitForLog(string file)
-        {
-            for (int i = 0; i < 200 && !File.Exists(file); i++)
-            {
-                Thread.Sleep(25);
-            }
-            Thread.Sleep(100);
-            return File.ReadAllText(file);
-        }
-
         [Fact]
         public void WizardStepsThroughItsMessagesAndFlashesThePortWithoutNoFirmware()
         {
@@ -40,6 +29,9 @@ namespace TLC59xx.Tests
             wizard.Show();
             Control message = wizard.Controls["MessageText"];
             Assert.StartsWith("No firmware found.\nThis wizard will update flash", message.Text);
+            Assert.True(wizard.Controls["FirstPanel"].Visible);
+            Click(wizard, "UpdateButton");
+            Assert.False(wizard.Controls["FirstPanel"].Visible);
 
             Click(wizard, "NextStepButton");
             Assert.StartsWith("Set Jumper JP1: 1-2.", message.Text);
@@ -60,7 +52,6 @@ namespace TLC59xx.Tests
         {
             var wizard = new DSPFirmwareUpdate { ComPortName = "COM5No Firmware" };
             wizard.Show();
-            wizard.Controls["FirstPanel"].Visible = true;
             string shown = null;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
@@ -107,8 +98,9 @@ namespace TLC59xx.Tests
 
             new TLC59xxInstaller().Install(new Hashtable());
 
-            Assert.StartsWith("TUSBDriver.exe ran", WaitForLog("TUSBDriver.log"));
-            Assert.StartsWith("jre-6u7-windows-i586-p-s.exe ran", WaitForLog("jre-setup.log"));
+            // Both setups have ended when Install returns.
+            Assert.StartsWith("TUSBDriver.exe ran", File.ReadAllText("TUSBDriver.log"));
+            Assert.StartsWith("jre-6u7-windows-i586-p-s.exe ran", File.ReadAllText("jre-setup.log"));
 
             Directory.CreateDirectory(Path.Combine(windir, "tiinst", "TUSB3410"));
             File.Delete("TUSBDriver.log");
@@ -116,7 +108,7 @@ namespace TLC59xx.Tests
 
             new TLC59xxInstaller().Install(new Hashtable());
 
-            Assert.StartsWith("jre-6u7-windows-i586-p-s.exe ran", WaitForLog("jre-setup.log"));
+            Assert.StartsWith("jre-6u7-windows-i586-p-s.exe ran", File.ReadAllText("jre-setup.log"));
             Assert.False(File.Exists("TUSBDriver.log"));
             Directory.Delete(windir, true);
         }

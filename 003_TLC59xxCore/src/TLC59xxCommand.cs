@@ -433,9 +433,8 @@ namespace TLC59xx.Core
         public static TLC59xxCommandStruct SetAntiGhostingMode(bool isAntiGhostingOn)
         {
             _TLC59xxCommandStruct = new TLC59xxCommandStruct();
-            // Sends 0 for on and 1 for off in the row switching command, so an anti-ghosting call
-            // is indistinguishable from selecting SwitchingOFFRowAON or SwitchingOFFRowBON.
-            _TLC59xxCommandStruct.Command = 0x13; // same as SetDSPRowSwitchingMode
+            // Sends 0 for on and 1 for off in the anti-ghosting command, as AntiGhosting does.
+            _TLC59xxCommandStruct.Command = 0x14;
             _TLC59xxCommandStruct.Data1 = (isAntiGhostingOn ? (ushort)0x00 : (ushort)0x01);
             _TLC59xxCommandStruct.Data2 = 0;
             return _TLC59xxCommandStruct;

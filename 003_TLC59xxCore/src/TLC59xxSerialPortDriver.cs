@@ -29,9 +29,9 @@ namespace TLC59xx.Core
     int  _PortDataBits = 8;
     /// <summary>
     /// Static, so every driver instance appends to the same temp.txt in the working directory. The
-    /// path is opened when the type is first used.
+    /// path is opened when the type is first used, shared with other processes that log there.
     /// </summary>
-    [NonSerialized()] static StreamWriter writer = new StreamWriter("temp.txt", true);
+    [NonSerialized()] static StreamWriter writer = new StreamWriter(new FileStream("temp.txt", FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
     #endregion //Configuration
 
     private bool _IsConnected;
@@ -80,10 +80,10 @@ namespace TLC59xx.Core
     }
 
     /// <summary>
-    /// Reads reply frames until one carries the same command byte as the request. A reply is 6
-    /// bytes: command, source ID, target ID, data MSB, data LSB, one trailing byte. On any read
-    /// error the driver is marked disconnected and false is returned; returnValue is 0 whenever no
-    /// matching frame was read.
+    /// Reads reply frames until one carries the same command byte as the request, for at most 15
+    /// polls in all. A reply is 6 bytes: command, source ID, target ID, data MSB, data LSB, one
+    /// trailing byte. On any read error the driver is marked disconnected and false is returned;
+    /// returnValue is 0 whenever no matching frame was read.
     /// </summary>
     private bool GetData2(ref ushort returnValue, TLC59xxCommandStruct commandStrut)
     {
@@ -124,8 +124,16 @@ namespace TLC59xx.Core
                 // earlier requests are skipped.
                 if (receivedCommand == commandStrut.Command)
                   commandReceived = true;
+                else
+                  returnValue = 0;
               }
-            } while (!commandReceived);
+              else
+              {
+                // A partial frame or none yet: wait one poll, up to the same 15 polls in all.
+                Thread.Sleep(_treadSleepTime);
+                i++;
+              }
+            } while (!commandReceived && i < 15);
           }
         }
         catch (Exception ex)
@@ -276,7 +284,7 @@ namespace TLC59xx.Core
 
 			// The probe port is closed again because InitializeDriver opens its own SerialPort on
 			// the same name.
-			if (portOpenStatus == true)
+			if (serialPort.IsOpen == true)
 			{
 				try
 				{
@@ -302,13 +310,14 @@ namespace TLC59xx.Core
     {
 			String foundPort = "";
 			ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPentity");
+			ManagementObjectCollection found = searcher.Get();
 
-			foreach (ManagementObject queryObj in searcher.Get())
+			foreach (ManagementObject queryObj in found)
 			{
 				// The first Plug and Play entity whose caption contains TUSB3410 wins. Its port
 				// name is the text inside the parentheses, e.g. "TUSB3410 UART EVM (COM5)" gives
 				// "COM5".
-				if (queryObj["Caption"].ToString().Contains("TUSB3410"))
+				if (Convert.ToString(queryObj["Caption"]).Contains("TUSB3410"))
 				{
 					foundPort = queryObj["Caption"].ToString().Replace("TUSB3410 UART EVM (", "").Replace(")", "");
 					foundPort = queryObj["Caption"].ToString().Substring(queryObj["Caption"].ToString().IndexOf("("));
@@ -316,6 +325,8 @@ namespace TLC59xx.Core
 					break;
 				}
 			}
+			found.Dispose();
+			searcher.Dispose();
 
 			if (foundPort == "")
 			{
@@ -446,9 +457,11 @@ namespace TLC59xx.Core
       {
         _SerialPort.Write(ConvertToByteArray(command), 0, 6);
 
-        // Commands with code 0x86 are sent but not logged. The log is flushed on every call.
+        // Commands with code 0x86 are sent but not logged. The log is flushed on every call, each
+        // line at the file's current end, past what other processes wrote.
         if (command.Command != 0x86)
         {
+          writer.BaseStream.Seek(0, SeekOrigin.End);
           writer.WriteLine("Command: " + command.ToString());
         }
           writer.Flush();

@@ -68,7 +68,6 @@ namespace TLC59xx.Presentation {
             this.FirstPanel.Name = "FirstPanel";
             this.FirstPanel.Size = new System.Drawing.Size(307, 110);
             this.FirstPanel.TabIndex = 7;
-            this.FirstPanel.Visible = false;
             // 
             // UpdateButton
             // 

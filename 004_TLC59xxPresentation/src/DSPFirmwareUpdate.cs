@@ -125,6 +125,7 @@ namespace TLC59xx.Presentation
                     string portArgument = Regex.Replace(ComPortName.Replace("No Firmware", ""), "[^A-Za-z0-9 ]", "");
                     DSPProc = Process.Start(startupPath + "\\toFlash.bat", portArgument);
                     DSPProc.WaitForExit();
+                    DSPProc.Dispose();
                 }
                 catch (Exception Ex)
                 {
@@ -171,6 +172,7 @@ namespace TLC59xx.Presentation
             ExternalFWUpdate updateForm = new ExternalFWUpdate();
             updateForm.ComPortName = ComPortName;
             updateForm.ShowDialog();
+            updateForm.Dispose();
             // Runs after the modal external dialog is dismissed, so this wizard closes with it.
             Close();
         }

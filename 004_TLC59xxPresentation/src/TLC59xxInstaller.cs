@@ -28,18 +28,19 @@ namespace TLC59xx.Presentation
             if (!ProdirTUSB.Exists)
             {
                 string AssyPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\TUSBDriver.exe";
-                // Process.Start does not wait, so the driver setup runs alongside the rest of this
-                // install.
-                System.Diagnostics.Process.Start(AssyPath);
+                // Waits for the driver setup to end before the Java setup or the rest of this
+                // install goes on.
+                System.Diagnostics.Process.Start(AssyPath).WaitForExit();
             }
 
             // Reuses the same variable for the Java runtime check. Only this exact runtime folder
-            // counts; any other Java install is treated as missing.
-            ProdirTUSB = new System.IO.DirectoryInfo("C:\\Program Files\\Java\\jre1.6.0_07\\");
+            // under the 32-bit program files folder counts; any other Java install is treated as
+            // missing.
+            ProdirTUSB = new System.IO.DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Java\\jre1.6.0_07\\"));
             if (!ProdirTUSB.Exists)
             {
                 string AssyPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\jre-6u7-windows-i586-p-s.exe";
-                System.Diagnostics.Process.Start(AssyPath);
+                System.Diagnostics.Process.Start(AssyPath).WaitForExit();
             }
         }
         public override void Uninstall(IDictionary savedState)

@@ -6,7 +6,7 @@ namespace System.Management
     /// <summary>
     /// The objects a query found, in the order they were announced.
     /// </summary>
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         readonly ArrayList _objects = new ArrayList();
 
@@ -18,6 +18,14 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return _objects.GetEnumerator();
+        }
+
+        /// <summary>
+        /// Drops the objects; the stand-in holds nothing else to release.
+        /// </summary>
+        public void Dispose()
+        {
+            _objects.Clear();
         }
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for the WMI query of Windows' System.Management, which Mono does not implement.
 // It answers "SELECT * FROM X" from the file X.wmi in the working directory, where the board
-// emulator (stubs/board_emulator.py) writes one caption a line; a missing file is an empty answer.
+// emulator (stubs/board_emulator.py) writes one caption a line; an empty line is an object without a
+// caption, and a missing file is an empty answer.
+using System.ComponentModel;
 using System.IO;
 
 namespace System.Management
@@ -8,7 +10,7 @@ namespace System.Management
     /// <summary>
     /// Runs a WMI query against the objects announced in the working directory.
     /// </summary>
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : Component
     {
         readonly string _className;
 
@@ -28,10 +30,7 @@ namespace System.Management
             {
                 foreach (string caption in File.ReadAllLines(file))
                 {
-                    if (caption.Length > 0)
-                    {
-                        collection.Add(new ManagementObject(caption));
-                    }
+                    collection.Add(new ManagementObject(caption.Length > 0 ? caption : null));
                 }
             }
             return collection;

@@ -137,6 +137,8 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.ColorPicker
         // Value 50 gives 0.5 * 73 = 36.5, truncated to 36, so the pointer sits at X 80.
         int slabLocationX = (int)(((decimal)value / 100) * slableLength);
         slidePointer.Location = new Point((leftEnd + slabLocationX), slidePointer.Location.Y);
+        // The pointer's new X is recorded, so a drag back to the old one updates the value again.
+        _Mouse_x_Position = slidePointer.Location.X;
       }
     }
 

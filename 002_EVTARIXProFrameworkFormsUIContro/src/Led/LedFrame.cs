@@ -621,11 +621,12 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.Led
                 while (LedList.Count > LedsPerFrame)
                 {
                     // Leds are removed from the right end. They are also dropped from the
-                    // selection and the child controls so they stop painting.
+                    // selection and the child controls so they stop painting, then disposed.
                     Led l = LedList[LedList.Count - 1];
                     LedList.Remove(l);
                     SelectedLedList.Remove(l);
                     this.Controls.Remove(l);
+                    l.Dispose();
                 }
             }
             else if (LedsPerFrame > LedList.Count)
@@ -763,10 +764,10 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.Led
                 if (int.Parse(txtRepeat.Text) > this.MaxRepeatValue ||
                     int.Parse(txtRepeat.Text) < this.MinRepeatValue)
                 {
-                    // The message and the rollback happen only when both limits are non-zero. With
-                    // the default limits of 0, an out-of-range value is kept and the change event
-                    // below still fires.
-                    if (this.MaxRepeatValue != 0 && this.MinRepeatValue != 0)
+                    // The message and the rollback happen when either limit is non-zero. With the
+                    // default limits of 0, an out-of-range value is kept and the change event below
+                    // still fires.
+                    if (this.MaxRepeatValue != 0 || this.MinRepeatValue != 0)
                     {
                             MessageBox.Show(this, string.Format(@"An integer between {0} and {1} is required.", this.MinRepeatValue, this.MaxRepeatValue), @"Led Panel", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             txtRepeat.Text = this.lastKnownGoodRepeatValue;
