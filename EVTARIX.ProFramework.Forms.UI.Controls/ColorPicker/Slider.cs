@@ -19,7 +19,7 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.ColorPicker
 
     internal event onSliderChange SliderChanged;
     #endregion
-    private int? _Mouse_x_Position = null;
+    private int? _mouseXPosition = null;
     public Slider()
     {
       InitializeComponent();
@@ -133,54 +133,54 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.ColorPicker
       set
       {
         txtValue.Text = value.ToString() + "%";
-        decimal slableLength = (decimal)(rightEnd - leftEnd);
+        decimal travelLength = rightEnd - leftEnd;
         // Value 50 gives 0.5 * 73 = 36.5, truncated to 36, so the pointer sits at X 80.
-        int slabLocationX = (int)(((decimal)value / 100) * slableLength);
-        slidePointer.Location = new Point((leftEnd + slabLocationX), slidePointer.Location.Y);
+        int pointerOffsetX = (int)(((decimal)value / 100) * travelLength);
+        slidePointer.Location = new Point((leftEnd + pointerOffsetX), slidePointer.Location.Y);
         // The pointer's new X is recorded, so a drag back to the old one updates the value again.
-        _Mouse_x_Position = slidePointer.Location.X;
+        _mouseXPosition = slidePointer.Location.X;
       }
     }
 
     private void onMouseMoveEvent(object sender, MouseEventArgs e)
     {
-      PictureBox temp = (PictureBox)sender;
+      PictureBox pictureBox = (PictureBox)sender;
       if (selected)
       {
         // e.X is relative to the sender, which may be the bar or the pointer, so its Location.X is
         // added to get a position in this control.
-        if ((e.X + temp.Location.X) < rightEnd && (e.X + temp.Location.X) > leftEnd)
+        if ((e.X + pictureBox.Location.X) < rightEnd && (e.X + pictureBox.Location.X) > leftEnd)
         {
-          slidePointer.Location = new Point((temp.Location.X + e.X), slidePointer.Location.Y);
+          slidePointer.Location = new Point((pictureBox.Location.X + e.X), slidePointer.Location.Y);
         }
         else
         {
-          if ((e.X + temp.Location.X) >= rightEnd)
+          if ((e.X + pictureBox.Location.X) >= rightEnd)
             slidePointer.Location = new Point(rightEnd, slidePointer.Location.Y);
           else
-            if ((e.X + temp.Location.X) <= leftEnd)
+            if ((e.X + pictureBox.Location.X) <= leftEnd)
             slidePointer.Location = new Point(leftEnd, slidePointer.Location.Y);
         }
         decimal moveEnd;
         decimal total;
         // SliderChanged fires only when the pointer's X differs from the last recorded one.
         // Setting Value never raises it.
-        if (!_Mouse_x_Position.HasValue)
+        if (!_mouseXPosition.HasValue)
         {
-          moveEnd = (decimal)(slidePointer.Location.X - leftEnd);
-          total = (decimal)(rightEnd - leftEnd);
+          moveEnd = slidePointer.Location.X - leftEnd;
+          total = rightEnd - leftEnd;
           // Pointer X 80 gives 36 / 73 * 100, shown as 49.3%.
           txtValue.Text = Math.Round(((moveEnd / total) * 100), 1).ToString() + "%";
-          _Mouse_x_Position = slidePointer.Location.X;
+          _mouseXPosition = slidePointer.Location.X;
           if (SliderChanged != null)
             SliderChanged(this, new EventArgs());
         }
-        else if (_Mouse_x_Position != slidePointer.Location.X)
+        else if (_mouseXPosition != slidePointer.Location.X)
         {
-          moveEnd = (decimal)(slidePointer.Location.X - leftEnd);
-          total = (decimal)(rightEnd - leftEnd);
+          moveEnd = slidePointer.Location.X - leftEnd;
+          total = rightEnd - leftEnd;
           txtValue.Text = Math.Round(((moveEnd / total) * 100), 1).ToString() + "%";
-          _Mouse_x_Position = slidePointer.Location.X;
+          _mouseXPosition = slidePointer.Location.X;
           if (SliderChanged != null)
             SliderChanged(this, new EventArgs());
         }

@@ -478,9 +478,9 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.Led
            // Statuses are captured by position before the reorder and written back by position
            // afterwards. Status therefore stays with the slot while the Led and its colour move.
            List<LedStatus> _statusList = GetLedStatusList();
-           Led _lastLed = LedList[0];
-            LedList.Remove(_lastLed);
-            LedList.Add(_lastLed);
+           Led _firstLed = LedList[0];
+            LedList.Remove(_firstLed);
+            LedList.Add(_firstLed);
             RestoreLedStatus(_statusList);
             DrawFrame();
             return LedList.ToArray();
@@ -522,13 +522,12 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.Led
         {
             if (LedList.Count == 0) return null;
             List<LedStatus> _statusList = GetLedStatusList();
-            Led _lastLed = LedList[0];
-            LedList.Remove(_lastLed);
-            Led led = _lastLed;
+            Led _firstLed = LedList[0];
+            LedList.Remove(_firstLed);
             // The Led leaving the left edge is reused as the new rightmost Led. It is blanked to
             // black, keeping its colour depth.
-            led.LedColor = new Color(0, 0, 0, _lastLed.LedColor.ColorDepth);
-            LedList.Add(led);
+            _firstLed.LedColor = new Color(0, 0, 0, _firstLed.LedColor.ColorDepth);
+            LedList.Add(_firstLed);
             RestoreLedStatus(_statusList);
             DrawFrame();
             return LedList.ToArray();
@@ -544,16 +543,15 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.Led
             List<LedStatus> _statusList = GetLedStatusList();
             Led _lastLed = LedList[LedList.Count - 1];
             LedList.Remove(_lastLed);
-            Led led = _lastLed;
             // The Led leaving the right edge is reused at the left, blanked to black with the same
             // colour depth.
-            led.LedColor = new Color(0, 0, 0, _lastLed.LedColor.ColorDepth);
+            _lastLed.LedColor = new Color(0, 0, 0, _lastLed.LedColor.ColorDepth);
 
             // The Led entering at the left is left selected.
-            led.Selected = true;
-            LedList.Insert(0, led);
+            _lastLed.Selected = true;
+            LedList.Insert(0, _lastLed);
             RestoreLedStatus(_statusList);
-            led.Draw();
+            _lastLed.Draw();
             DrawFrame();
             return LedList.ToArray();
         }
@@ -643,7 +641,7 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.Led
                     l.BackColor = this.BackColor;
                     l.TabStop = false;
                     l.LedSelectionChanged += LedSelectionChangedHandler;
-                    l.BeforeLedClicked +=   new Led.beforeLedClicked(this.BeforeLedClickedEventHandler);
+                    l.BeforeLedClicked += BeforeLedClickedEventHandler;
                     LedList.Add(l);
                     this.Controls.Add(l);
                     l.Draw();
@@ -781,7 +779,7 @@ namespace EVTARIX.ProFramework.Forms.UI.Controls.Led
                 }
                 if (e.KeyCode == Keys.Return)
                 {
-                    if (LedFrame_Repeat_EnterKeyPressed != null && e.KeyCode == Keys.Return)
+                    if (LedFrame_Repeat_EnterKeyPressed != null)
                     {
                         LedFrame_Repeat_EnterKeyPressed(this, new EventArgs());
                     }
