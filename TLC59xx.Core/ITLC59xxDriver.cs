@@ -29,7 +29,7 @@ namespace TLC59xx.Core
         /// Sends a request message and writes the board's 16-bit reply into returnValue. The result
         /// tells whether a reply was obtained.
         /// </summary>
-        bool ReadData(ref ushort returnValue, TLC59xxCommandStruct commandStrut);
+        bool ReadData(ref ushort returnValue, TLC59xxCommandStruct commandStruct);
         event EventHandler<StatusChangedEventArgs> StatusChanged;
         event EventHandler<ProgressChangedEventArgs> ProgressChanged;
         string GetStatus();

@@ -152,16 +152,13 @@ namespace TLC59xx.Core
         /// </summary>
         public static TLC59xxCommandStruct[] SetRowBIntensity(byte LEDNumber, ushort BlueColor16Bit)
         {
-            int GB = 2;
-            int BlueColor = ((LEDNumber * 4) + GB);
-
             // One-element array, so callers can pass the result to ExecuteCommands like the other
             // array builders.
-            _TLC59xxCommandStructArray = new TLC59xxCommandStruct[3 - 2];
+            _TLC59xxCommandStructArray = new TLC59xxCommandStruct[1];
 
             _TLC59xxCommandStruct = new TLC59xxCommandStruct();
             _TLC59xxCommandStruct.Command = 0x16;
-            _TLC59xxCommandStruct.Data1 = (ushort)BlueColor;
+            _TLC59xxCommandStruct.Data1 = (ushort)((LEDNumber * 4) + (int)ColorCode.Blue);
             _TLC59xxCommandStruct.Data2 = BlueColor16Bit;
             _TLC59xxCommandStructArray[0] = _TLC59xxCommandStruct;
 
@@ -425,7 +422,7 @@ namespace TLC59xx.Core
             _TLC59xxCommandStruct.Command = 0x13;
             // The enum's numeric value is sent directly, so renumbering TLC5944RowSwitchingMode
             // changes what the board receives.
-            _TLC59xxCommandStruct.Data1 = (ushort)((int)_RowSwitchingMode);
+            _TLC59xxCommandStruct.Data1 = (ushort)_RowSwitchingMode;
             _TLC59xxCommandStruct.Data2 = 0;
             return _TLC59xxCommandStruct;
         }

@@ -3,7 +3,7 @@ using System;
 namespace TLC59xx.Core
 {
 	/// <summary>
-	/// Summary description for TTL59xxCommandStruct.
+	/// Summary description for TLC59xxCommandStruct.
 	/// </summary>
 	public struct TLC59xxCommandStruct
 	{
@@ -21,8 +21,7 @@ namespace TLC59xx.Core
           (left.Command == right.Command) &&
           (left.Data1 == right.Data1) &&
           (left.Data2 == right.Data2)
-        )
-        ? true : false);
+        ));
 
     }
     public static bool operator !=(TLC59xxCommandStruct left, TLC59xxCommandStruct right)
@@ -44,8 +43,7 @@ namespace TLC59xx.Core
           (objStruct.Command == Command) &&
           (objStruct.Data1 == Data1) &&
           (objStruct.Data2 == Data2)
-        )
-        ? true : false);
+        ));
     }
 	}
 }

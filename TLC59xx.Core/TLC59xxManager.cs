@@ -16,15 +16,6 @@ namespace TLC59xx.Core
 
     #endregion // Fields
 
-    #region Library Fields
-    #endregion // Library Fields
-
-    #region Application Program Fields
-    #endregion // Application Program Fields
-
-    #region Status Fields
-    #endregion // Status Fields
-
     #region Enumaration
     /// <summary>
     /// PreThermalWarning is passed as the request parameter in GetChipStatus.
@@ -122,9 +113,6 @@ namespace TLC59xx.Core
 		}
 		String _PortName = "Port Not Found";
     #endregion // Properties
-    #region Private Methods
-    #endregion // Private Methods
-
     #region Public Methods 
 
 		/// <summary>
@@ -281,7 +269,6 @@ namespace TLC59xx.Core
 
     public TemparatureErrorFlags GetChipStatus()
     {
-      TemparatureErrorFlags result;
       UInt16[] value = new UInt16[3];
       TLC59xxCommandStruct commandStruct;
       // All three requests are sent before any read. Every read then matches only on the command
@@ -339,14 +326,13 @@ namespace TLC59xx.Core
         redErrorFlag = false;
 
       // The argument order is red, green, blue warnings, then red, green, blue error flags.
-      result = new TemparatureErrorFlags(redThermalWarning, greenThermalWarning, blueThermalWarning, redErrorFlag, greenErrorFlag, blueErrorFlag);
-      return result;
+      return new TemparatureErrorFlags(redThermalWarning, greenThermalWarning, blueThermalWarning, redErrorFlag, greenErrorFlag, blueErrorFlag);
     }
 
     /// <summary>
     /// GetFrameRepeatValue(int FrameNumber) - gets number of repeats for frame designated by FrameNumber
     /// </summary>
-    /// <param name="frameNumber"></param>
+    /// <param name="FrameNumber"></param>
     /// <returns></returns>
     public UInt16 GetFrameRepeatValue(int FrameNumber)
     {

@@ -19,13 +19,13 @@ namespace TLC59xx.Core
     /// </summary>
     String _status = "";
     /// <summary>
-    /// Base poll interval. GetData2 waits this long per poll and TestPort waits five times this per
+    /// Base poll interval. GetData waits this long per poll and TestPort waits five times this per
     /// retry, so changing it rescales every timeout.
     /// </summary>
-    int _treadSleepTime = 2;//in milliseconds
+    int _threadSleepTime = 2;//in milliseconds
     String _PortName = "Port Not Found";
     
-    int  _PortBoundRate = 57600;
+    int  _PortBaudRate = 57600;
     int  _PortDataBits = 8;
     /// <summary>
     /// Static, so every driver instance appends to the same temp.txt in the working directory. The
@@ -85,7 +85,7 @@ namespace TLC59xx.Core
     /// trailing byte. On any read error the driver is marked disconnected and false is returned;
     /// returnValue is 0 whenever no matching frame was read.
     /// </summary>
-    private bool GetData2(ref ushort returnValue, TLC59xxCommandStruct commandStrut)
+    private bool GetData(ref ushort returnValue, TLC59xxCommandStruct commandStruct)
     {
       bool commandReceived = false;
 
@@ -98,7 +98,7 @@ namespace TLC59xx.Core
           // Exits early once 6 bytes are waiting.
           for (; i < 15 && _SerialPort.BytesToRead < 6; i++)
           {
-            Thread.Sleep(_treadSleepTime);
+            Thread.Sleep(_threadSleepTime);
             if (this._SerialPort.BytesToRead >= 6)//TLC5941 sends data of length 6
               break;
           }
@@ -122,7 +122,7 @@ namespace TLC59xx.Core
 
                 // Frames with another command byte are consumed and dropped, so stale replies to
                 // earlier requests are skipped.
-                if (receivedCommand == commandStrut.Command)
+                if (receivedCommand == commandStruct.Command)
                   commandReceived = true;
                 else
                   returnValue = 0;
@@ -130,7 +130,7 @@ namespace TLC59xx.Core
               else
               {
                 // A partial frame or none yet: wait one poll, up to the same 15 polls in all.
-                Thread.Sleep(_treadSleepTime);
+                Thread.Sleep(_threadSleepTime);
                 i++;
               }
             } while (!commandReceived && i < 15);
@@ -178,7 +178,7 @@ namespace TLC59xx.Core
       OnRaiseProgressChanged(new ProgressChangedEventArgs(10, "Testing the board"));
 			bool portOpenStatus = false;
       bool isTLC59xx = false;
-      SerialPort serialPort = new SerialPort(portName, _PortBoundRate, Parity.None, _PortDataBits, StopBits.One);
+      SerialPort serialPort = new SerialPort(portName, _PortBaudRate, Parity.None, _PortDataBits, StopBits.One);
 			
 			// Waits 2.5 s before the first open attempt. Callers of InitializeDriver block for at
 			// least this long.
@@ -190,7 +190,7 @@ namespace TLC59xx.Core
 			// not accepted.
 			for (int i = 150; i >= 0; i--)
 			{
-				Thread.Sleep(_treadSleepTime * 5);
+				Thread.Sleep(_threadSleepTime * 5);
 
 				Console.WriteLine("j=" + i.ToString());
 				
@@ -230,7 +230,7 @@ namespace TLC59xx.Core
 						int i2 = 0;
 						for(i2 = 0; (serialPort.BytesToRead < 6) && (i2 < 10); i2++)
 						{
-							System.Threading.Thread.Sleep(_treadSleepTime);
+							System.Threading.Thread.Sleep(_threadSleepTime);
 						}
 
 						// If no reply arrives within 10 polls, the loop ends at once with
@@ -257,11 +257,11 @@ namespace TLC59xx.Core
 								{
 									// Only these firmware version bytes mark the port as a TLC59xx
 									// board.
-									case (byte)0x01://FirmwareVersion 1 is ok for build 9
-									case (byte)0x29://41
-									case (byte)0x2b://43 
-									case (byte)0x2c://44
-									case (byte)0x2e://46
+									case 0x01://FirmwareVersion 1 is ok for build 9
+									case 0x29://41
+									case 0x2b://43 
+									case 0x2c://44
+									case 0x2e://46
 										isTLC59xx = true;
 										break;
 									default:
@@ -399,7 +399,7 @@ namespace TLC59xx.Core
         this._status = "No firmware found on the board. Please update firmware.";
         return String.Copy(_PortName);
       }
-      _SerialPort = new SerialPort(_PortName, _PortBoundRate, Parity.None, _PortDataBits, StopBits.One);
+      _SerialPort = new SerialPort(_PortName, _PortBaudRate, Parity.None, _PortDataBits, StopBits.One);
       this._status = "TLC5943 is connected to " + _PortName;
       this._IsConnected = true;
       OnRaiseStatusChanged(new StatusChangedEventArgs(_IsConnected, _status));
@@ -511,9 +511,9 @@ namespace TLC59xx.Core
       catch{
       }
     }
-    public bool ReadData(ref ushort returnValue, TLC59xxCommandStruct commandStrut)
+    public bool ReadData(ref ushort returnValue, TLC59xxCommandStruct commandStruct)
     {      
-      return GetData2(ref returnValue, commandStrut);
+      return GetData(ref returnValue, commandStruct);
     }
     #endregion // Interface Implementation
 

@@ -29,7 +29,7 @@ namespace TLC59xx.Tests
             return true;
         }
 
-        public bool ReadData(ref ushort returnValue, TLC59xxCommandStruct commandStrut)
+        public bool ReadData(ref ushort returnValue, TLC59xxCommandStruct commandStruct)
         {
             returnValue = Replies.Count > 0 ? Replies.Dequeue() : (ushort)0;
             return true;
